@@ -32,7 +32,7 @@ namespace DrareLio
         public frmSDCardFix()
         {
             InitializeComponent();
-            Icon = Resource.GARRALIAIcon;
+            Icon = Properties.Resources.GARRALIAIcon;
 
             // Subscribed once per form and removed in FormClosed. Removal works with new delegates
             // because they compare equal by target and method.
