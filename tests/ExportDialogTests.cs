@@ -1,0 +1,42 @@
+using System.IO;
+using GARRALIA.SharedClasses.Enums;
+using Xunit;
+
+namespace DrareLio.Tests
+{
+    public class ExportDialogTests
+    {
+        [Fact]
+        public void ExportPutsTheEmbeddedDatabaseOnAGARRALIA340()
+        {
+            using (var unit = new StandInUnit(nameof(DeviceFamilyType.GARRALIA340)))
+            using (var form = StandInUnit.Open(new frmGARRALIADeviceExport()))
+            {
+                ((System.Windows.Forms.Button)form.Controls["btn_Upload"]).PerformClick();
+
+                Assert.Equal(Properties.Resources.garralia280, File.ReadAllBytes(Path.Combine(unit.Folder, util.DeviceDatabasePath.TrimStart('/'))));
+                Assert.Equal("Export database OK", form.Controls["label1"].Text);
+            }
+        }
+
+        [Fact]
+        public void DetectionEnablesExportOnlyForAUnitAndSendsOnlyToAGARRALIA340()
+        {
+            using (var unit = new StandInUnit(nameof(DeviceFamilyType.GARRALIA280)))
+            using (var form = StandInUnit.Open(new frmGARRALIADeviceExport()))
+            {
+                Assert.Equal("GARRALIA2xx device detected", form.Controls["DeviceLbl"].Text);
+
+                ((System.Windows.Forms.Button)form.Controls["btn_Upload"]).PerformClick();
+
+                Assert.Empty(StandInUnit.Files(unit.Folder));
+            }
+
+            using (var form = StandInUnit.Open(new frmGARRALIADeviceExport()))
+            {
+                Assert.Equal("No device detected", form.Controls["DeviceLbl"].Text);
+                Assert.False(form.Controls["btn_Upload"].Enabled);
+            }
+        }
+    }
+}
