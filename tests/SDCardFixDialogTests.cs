@@ -1,3 +1,5 @@
+using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -16,14 +18,15 @@ namespace DrareLio.Tests
                 unit.AddRecord("day1/take.wav", new byte[] { 1, 2, 3 });
                 unit.AddRecord("day1/notes.txt", new byte[] { 4 });
                 unit.AddRecord("index.log", new byte[] { 5 });
-                var before = StandInUnit.Files(unit.Records).ToDictionary(f => f, f => File.ReadAllBytes(Path.Combine(unit.Records, f)));
+                Func<Dictionary<string, byte[]>> records = () => StandInUnit.Files(unit.Records).ToDictionary(f => f, f => File.ReadAllBytes(Path.Combine(unit.Records, f)));
+                var before = records();
 
                 using (var form = StandInUnit.Open(new frmSDCardFix()))
                 {
                     ((Button)form.Controls["RepairBtn"]).PerformClick();
 
                     Assert.Equal(Properties.Resources.S02SDcardMount, File.ReadAllBytes(Path.Combine(unit.Folder, "etc", "init.d", "S02SDcardMount")));
-                    Assert.Equal(before, StandInUnit.Files(unit.Records).ToDictionary(f => f, f => File.ReadAllBytes(Path.Combine(unit.Records, f))));
+                    Assert.Equal(before, records());
                     Assert.Equal(new[] { "GARRALIA340 SD card repaired successfully", "Restart application" }, StandInUnit.Log(form).Skip(6));
                 }
             }
