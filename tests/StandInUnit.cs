@@ -19,7 +19,7 @@ namespace DrareLio.Tests
         public StandInUnit(string family)
         {
             Folder = Path.Combine(_root, family);
-            Directory.CreateDirectory(Path.Combine(Folder, "records"));
+            Directory.CreateDirectory(Records);
             Environment.SetEnvironmentVariable("GARRALIA_DEVICE", Folder);
         }
 
