@@ -20,6 +20,19 @@ namespace DrareLio.Tests
         }
 
         [Fact]
+        public void AFailedExportThrowsSoTheDialogNeverReadsExportOK()
+        {
+            using (var unit = new StandInUnit(nameof(DeviceFamilyType.GARRALIA340)))
+            {
+                // The unit is unplugged after detection.
+                Directory.Delete(unit.Folder, true);
+
+                Assert.Throws<IOException>(() => util.ExportDeviceDatabase(DeviceFamilyType.GARRALIA340, typeof(util).Assembly.Location));
+                Assert.False(util.Running);
+            }
+        }
+
+        [Fact]
         public void DetectionEnablesExportOnlyForAUnitAndSendsOnlyToAGARRALIA340()
         {
             using (var unit = new StandInUnit(nameof(DeviceFamilyType.GARRALIA280)))
