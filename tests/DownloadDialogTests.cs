@@ -58,6 +58,21 @@ namespace DrareLio.Tests
         }
 
         [Fact]
+        public void RefreshDuringACopyCannotStartASecondBackup()
+        {
+            using (var unit = new StandInUnit(nameof(DeviceFamilyType.GARRALIA340)))
+            using (var form = StandInUnit.Open(new frmGARRALIADeviceImport()))
+            {
+                unit.AddRecord("a.txt", new byte[1]);
+                form.Controls["ZipFilePathTxt"].Text = Path.Combine(unit.Folder, "..", "backup.zip");
+
+                StandInUnit.ClickWhileBusy(form, "btn_Download", "RefreshBtn", "btn_Download");
+
+                Assert.Single(StandInUnit.Log(form), "Starting backup data...");
+            }
+        }
+
+        [Fact]
         public void ClosingDuringACopyIsRefusedAndCancelsItThenTheNextCloseGoesThrough()
         {
             using (var unit = new StandInUnit(nameof(DeviceFamilyType.GARRALIA340)))

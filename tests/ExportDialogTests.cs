@@ -20,6 +20,29 @@ namespace DrareLio.Tests
         }
 
         [Fact]
+        public void RefreshDuringAnExportCannotStartASecondOne()
+        {
+            using (var unit = new StandInUnit(nameof(DeviceFamilyType.GARRALIA340)))
+            using (var form = StandInUnit.Open(new frmGARRALIADeviceExport()))
+            {
+                int uploads = 0;
+                GARRALIA280Server.garralia280ServerTransfertFile countUpload = (fileNum, NbfileTotal, fileName) => uploads++;
+                util.OnTransfertFile += countUpload;
+
+                try
+                {
+                    StandInUnit.ClickWhileBusy(form, "btn_Upload", "RefreshBtn", "btn_Upload");
+                }
+                finally
+                {
+                    util.OnTransfertFile -= countUpload;
+                }
+
+                Assert.Equal(1, uploads);
+            }
+        }
+
+        [Fact]
         public void AFailedExportThrowsSoTheDialogNeverReadsExportOK()
         {
             using (var unit = new StandInUnit(nameof(DeviceFamilyType.GARRALIA340)))

@@ -31,5 +31,17 @@ namespace DrareLio.Tests
                 }
             }
         }
+
+        [Fact]
+        public void RefreshAndRepairDuringARepairCannotStartASecondOne()
+        {
+            using (var unit = new StandInUnit(nameof(DeviceFamilyType.GARRALIA340)))
+            using (var form = StandInUnit.Open(new frmSDCardFix()))
+            {
+                StandInUnit.ClickWhileBusy(form, "RepairBtn", "RefreshBtn", "RepairBtn");
+
+                Assert.Single(StandInUnit.Log(form), "GARRALIA340 SD card repaired successfully");
+            }
+        }
     }
 }

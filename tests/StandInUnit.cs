@@ -47,6 +47,16 @@ namespace DrareLio.Tests
             return form;
         }
 
+        /// <summary>
+        /// Clicks the job's button, then the other buttons in turn when the job first pumps
+        /// messages, as a user's clicks reach a busy dialog.
+        /// </summary>
+        public static void ClickWhileBusy(Form form, string job, params string[] buttons)
+        {
+            form.BeginInvoke((Action)(() => Array.ForEach(buttons, name => ((Button)form.Controls[name]).PerformClick())));
+            ((Button)form.Controls[job]).PerformClick();
+        }
+
         public static string[] Log(Form form) => ((ListBox)form.Controls["LogListBox"]).Items.Cast<object>().Select(i => i.ToString()).ToArray();
 
         public void Dispose()

@@ -52,6 +52,8 @@ namespace DrareLio
         private void btn_Upload_Click(object sender, EventArgs e)
         {
             btn_Upload.Enabled = false;
+            // Progress pumps messages, so Refresh is off too: it would turn Export back on mid-copy.
+            RefreshBtn.Enabled = false;
 
             try
             {
@@ -94,6 +96,7 @@ namespace DrareLio
                 util.OnException -= utilException;
 
                 btn_Upload.Enabled = true;
+                RefreshBtn.Enabled = true;
             }
         }
 

@@ -50,6 +50,8 @@ namespace DrareLio
         private void btn_Download_Click(object sender, EventArgs e)
         {
             btn_Download.Enabled = false;
+            // Log pumps messages, so Refresh is off too: it would turn Download back on mid-copy.
+            RefreshBtn.Enabled = false;
             string tmpZIPFolder = util.GetTempGARRALIAPublicFolder();
             try
             {
@@ -104,6 +106,7 @@ namespace DrareLio
                 util.OnTransfertProgress -= utilTransfertProgress;
                 util.OnException -= utilException;
                 btn_Download.Enabled=true;
+                RefreshBtn.Enabled = true;
             }
         }
         private void Log(string message)

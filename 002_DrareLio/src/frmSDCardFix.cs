@@ -127,6 +127,10 @@ namespace DrareLio
 
         private void RepairBtn_Click(object sender, EventArgs e)
         {
+            // Log pumps messages, so Repair and Refresh stay off until the repair ends.
+            RepairBtn.Enabled = false;
+            RefreshBtn.Enabled = false;
+
             try
             {
                 Cursor = Cursors.AppStarting;
@@ -243,6 +247,8 @@ namespace DrareLio
             finally
             {
                 Cursor = Cursors.Default;
+
+                RefreshBtn.Enabled = true;
 
                 // Re-reads the sizes and Repair state after every attempt. If the unit is gone,
                 // this shows the connect prompt.
