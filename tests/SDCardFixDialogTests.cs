@@ -43,5 +43,41 @@ namespace DrareLio.Tests
                 Assert.Single(StandInUnit.Log(form), "GARRALIA340 SD card repaired successfully");
             }
         }
+
+        [Fact]
+        public void ClosingDuringARepairIsRefused()
+        {
+            using (var unit = new StandInUnit(nameof(DeviceFamilyType.GARRALIA340)))
+            using (var form = StandInUnit.Open(new frmSDCardFix()))
+            {
+                // Close is clicked at the last step, while the form still needs its server.
+                form.Controls["LogListBox"].Invalidated += (sender, e) =>
+                {
+                    if (StandInUnit.Log(form).LastOrDefault() == "GARRALIA340 SD card repaired successfully")
+                        ((Button)form.Controls["CloseBtn"]).PerformClick();
+                };
+
+                ((Button)form.Controls["RepairBtn"]).PerformClick();
+
+                Assert.False(form.IsDisposed);
+                Assert.Equal("Restart application", StandInUnit.Log(form).Last());
+            }
+        }
+
+        [Fact]
+        public void AStepThatFailsAfterTheApplicationStoppedStillRestartsIt()
+        {
+            using (var unit = new StandInUnit(nameof(DeviceFamilyType.GARRALIA340)))
+            using (var form = StandInUnit.Open(new frmSDCardFix()))
+            {
+                // The unit is unplugged while the script is uploaded, and back once that step failed.
+                form.Controls["LogListBox"].Invalidated += (sender, e) =>
+                    Environment.SetEnvironmentVariable("GARRALIA_DEVICE", StandInUnit.Log(form).LastOrDefault() == "Upload GARRALIA340 script... " ? null : unit.Folder);
+
+                ((Button)form.Controls["RepairBtn"]).PerformClick();
+
+                Assert.Equal(new[] { "Upload GARRALIA340 script... ", "FAILED to upload GARRALIA340 script", "Restart application" }, StandInUnit.Log(form).Skip(1));
+            }
+        }
     }
 }

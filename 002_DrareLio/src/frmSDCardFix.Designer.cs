@@ -131,6 +131,7 @@ namespace DrareLio
             this.Name = "frmSDCardFix";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.Text = "GARRALIA340 SDCard Fix";
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.frmSDCardFix_FormClosing);
             this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.frmSDCardFix_FormClosed);
             this.Shown += new System.EventHandler(this.frmSDCardFix_Shown);
             this.ResumeLayout(false);

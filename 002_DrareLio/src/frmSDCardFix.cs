@@ -52,6 +52,12 @@ namespace DrareLio
             _Server = null;
         }
 
+        private void frmSDCardFix_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            // Refresh is off only while a repair runs; closing then would drop the server mid-step.
+            e.Cancel = !RefreshBtn.Enabled;
+        }
+
         private void frmSDCardFix_Shown(object sender, EventArgs e)
         {
             this.RefreshBtn.PerformClick();
@@ -127,7 +133,11 @@ namespace DrareLio
 
         private void RepairBtn_Click(object sender, EventArgs e)
         {
-            // Log pumps messages, so Repair and Refresh stay off until the repair ends.
+            // Set once Start has stopped the unit's application, so that finally restarts it.
+            bool started = false;
+
+            // Log pumps messages, so Repair and Refresh stay off until the repair ends, and
+            // FormClosing refuses to close the form while Refresh is off.
             RepairBtn.Enabled = false;
             RefreshBtn.Enabled = false;
 
@@ -143,7 +153,8 @@ namespace DrareLio
                 // do we have enough space on the current volume to backup ?
                 if (_local_size > _data_size)
                 {
-                    if (_Server.Start(true))
+                    started = _Server.Start(true);
+                    if (started)
                     {
                         string folder = util.GetTempGARRALIAPublicFolder();
 
@@ -194,11 +205,6 @@ namespace DrareLio
                                             {
                                                 LogListBox.Items[_lastLogIndex] = "Restore GARRALIA340 data... ";
                                                 Log("GARRALIA340 SD card repaired successfully");
-                                                Log("Restart application");
-
-                                                // Stop is called only on full success. No other path
-                                                // here calls it.
-                                                _Server.Stop(true, false);
                                             }
                                             else
                                             {
@@ -247,6 +253,13 @@ namespace DrareLio
             finally
             {
                 Cursor = Cursors.Default;
+
+                // Whichever step failed, the application that Start stopped is restarted.
+                if (started)
+                {
+                    Log("Restart application");
+                    _Server.Stop(true, false);
+                }
 
                 RefreshBtn.Enabled = true;
 
