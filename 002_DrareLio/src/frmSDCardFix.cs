@@ -254,7 +254,7 @@ namespace DrareLio
             {
                 Cursor = Cursors.Default;
 
-                // Whichever step failed, the application that Start stopped is restarted.
+                // Every path, success or failure, restarts the application that Start stopped.
                 if (started)
                 {
                     Log("Restart application");
