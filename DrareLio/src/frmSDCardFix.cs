@@ -246,9 +246,9 @@ namespace DrareLio
                     Log("NOT enough space to backup GARRALIA340 records");
                 }
             }
-            catch (Exception ss)
+            catch (Exception ex)
             {
-                MessageBox.Show(ss.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                MessageBox.Show(ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
             finally
             {
@@ -303,9 +303,9 @@ namespace DrareLio
                     else
                         SDCardSizeLbl.Text = "Failed to read GARRALIA340 sd-card size";
                 }
-                catch (Exception ss)
+                catch (Exception ex)
                 {
-                    MessageBox.Show(ss.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    MessageBox.Show(ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 }
                 finally
                 {
