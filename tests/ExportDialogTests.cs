@@ -15,7 +15,7 @@ namespace DrareLio.Tests
                 ((System.Windows.Forms.Button)form.Controls["btn_Upload"]).PerformClick();
 
                 Assert.Equal(Properties.Resources.garralia280, File.ReadAllBytes(Path.Combine(unit.Folder, util.DeviceDatabasePath.TrimStart('/'))));
-                Assert.Equal("Export database OK", form.Controls["label1"].Text);
+                Assert.Equal("Export database OK", form.Controls["StatusLbl"].Text);
             }
         }
 

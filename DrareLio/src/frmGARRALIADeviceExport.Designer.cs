@@ -32,7 +32,7 @@ namespace DrareLio
             this.DeviceLbl = new System.Windows.Forms.Label();
             this.btn_Upload = new System.Windows.Forms.Button();
             this.RefreshBtn = new System.Windows.Forms.Button();
-            this.label1 = new System.Windows.Forms.Label();
+            this.StatusLbl = new System.Windows.Forms.Label();
             this.SuspendLayout();
             // 
             // DeviceLbl
@@ -69,21 +69,21 @@ namespace DrareLio
             this.RefreshBtn.UseVisualStyleBackColor = false;
             this.RefreshBtn.Click += new System.EventHandler(this.RefreshBtn_Click);
             // 
-            // label1
+            // StatusLbl
             // 
-            this.label1.AutoSize = true;
-            this.label1.Location = new System.Drawing.Point(13, 65);
-            this.label1.Name = "label1";
-            this.label1.Size = new System.Drawing.Size(35, 13);
-            this.label1.TabIndex = 23;
-            this.label1.Text = "label1";
+            this.StatusLbl.AutoSize = true;
+            this.StatusLbl.Location = new System.Drawing.Point(13, 65);
+            this.StatusLbl.Name = "StatusLbl";
+            this.StatusLbl.Size = new System.Drawing.Size(35, 13);
+            this.StatusLbl.TabIndex = 23;
+            this.StatusLbl.Text = "label1";
             // 
             // frmGARRALIADeviceExport
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(320, 157);
-            this.Controls.Add(this.label1);
+            this.Controls.Add(this.StatusLbl);
             this.Controls.Add(this.btn_Upload);
             this.Controls.Add(this.RefreshBtn);
             this.Controls.Add(this.DeviceLbl);
@@ -105,6 +105,6 @@ namespace DrareLio
         private System.Windows.Forms.Button RefreshBtn;
         private System.Windows.Forms.Label DeviceLbl;
         private System.Windows.Forms.Button btn_Upload;
-        private System.Windows.Forms.Label label1;
+        private System.Windows.Forms.Label StatusLbl;
     }
 }

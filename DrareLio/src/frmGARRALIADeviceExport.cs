@@ -23,7 +23,7 @@ namespace DrareLio
             // Runs detection once on show so the Export button matches the connected unit. It
             // stays disabled until detection enables it.
             this.RefreshBtn.PerformClick();
-            label1.ResetText();
+            StatusLbl.ResetText();
         }
 
         private void RefreshBtn_Click(object sender, EventArgs e)
@@ -59,7 +59,7 @@ namespace DrareLio
             {
                 if (_DeviceFamily == DeviceFamilyType.GARRALIA340)
                 {
-                    label1.Text = "Wait...";
+                    StatusLbl.Text = "Wait...";
 
                     // These handlers are attached only for this export and removed in finally, so
                     // repeated clicks do not stack them.
@@ -77,16 +77,16 @@ namespace DrareLio
                     {
                         util.ExportDeviceDatabase(DeviceFamilyType.GARRALIA340, source_file);
 
-                        label1.Text = "Export database OK";
+                        StatusLbl.Text = "Export database OK";
                     }
                     else
-                        label1.Text = "FAILED to Export database";
+                        StatusLbl.Text = "FAILED to Export database";
                 }
 
             }
             catch (Exception ex)
             {
-                label1.ResetText();
+                StatusLbl.ResetText();
                 MessageBox.Show(ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
             finally
@@ -102,7 +102,7 @@ namespace DrareLio
 
         void utilTransfertFile(int fileNum, int NbfileTotal, string fileName)
         {
-            label1.Text = string.Format(@"({0}/{1}). {2}", fileNum, NbfileTotal, fileName);
+            StatusLbl.Text = string.Format(@"({0}/{1}). {2}", fileNum, NbfileTotal, fileName);
         }
 
         void utilTransfertProgress(int transferredBytes, int totalBytes, string msg)

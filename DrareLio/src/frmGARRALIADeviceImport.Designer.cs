@@ -39,7 +39,7 @@ namespace DrareLio
             this.btn_Browse = new System.Windows.Forms.Button();
             this.RefreshBtn = new System.Windows.Forms.Button();
             this.openFileDialog1 = new System.Windows.Forms.OpenFileDialog();
-            this.label1 = new System.Windows.Forms.Label();
+            this.ZipFileLbl = new System.Windows.Forms.Label();
             this.SuspendLayout();
             // 
             // DiskSizeLbl
@@ -122,21 +122,21 @@ namespace DrareLio
             // 
             this.openFileDialog1.FileName = "openFileDialog1";
             // 
-            // label1
+            // ZipFileLbl
             // 
-            this.label1.AutoSize = true;
-            this.label1.Location = new System.Drawing.Point(18, 76);
-            this.label1.Name = "label1";
-            this.label1.Size = new System.Drawing.Size(94, 13);
-            this.label1.TabIndex = 23;
-            this.label1.Text = "Destination Zip file";
+            this.ZipFileLbl.AutoSize = true;
+            this.ZipFileLbl.Location = new System.Drawing.Point(18, 76);
+            this.ZipFileLbl.Name = "ZipFileLbl";
+            this.ZipFileLbl.Size = new System.Drawing.Size(94, 13);
+            this.ZipFileLbl.TabIndex = 23;
+            this.ZipFileLbl.Text = "Destination Zip file";
             // 
             // frmGARRALIADeviceImport
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(469, 394);
-            this.Controls.Add(this.label1);
+            this.Controls.Add(this.ZipFileLbl);
             this.Controls.Add(this.btn_Browse);
             this.Controls.Add(this.ZipFilePathTxt);
             this.Controls.Add(this.btn_Download);
@@ -168,6 +168,6 @@ namespace DrareLio
         private System.Windows.Forms.TextBox ZipFilePathTxt;
         private System.Windows.Forms.Button btn_Browse;
         private System.Windows.Forms.OpenFileDialog openFileDialog1;
-        private System.Windows.Forms.Label label1;
+        private System.Windows.Forms.Label ZipFileLbl;
     }
 }
